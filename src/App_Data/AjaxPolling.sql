@@ -1,0 +1,1 @@
+create table AjaxPolling (ID int primary key, UserName nvarchar(50));
