@@ -1,7 +1,11 @@
-all: src/App_Data/AjaxFinder.db
+all: src/bin/AjaxFinder.dll src/bin/SqlServerStandIn.dll src/App_Data/AjaxFinder.db
+
+src/bin/AjaxFinder.dll: src/*.cs
 	mkdir -p src/bin
-	mcs -t:library -out:src/bin/AjaxFinder.dll -r:System.Web -r:System.Data -r:System.Configuration src/*.cs
-	mcs -t:library -out:src/bin/SqlServerStandIn.dll -r:System.Data -r:Mono.Data.Sqlite stubs/*.cs
+	mcs -t:library -out:$@ -r:System.Web -r:System.Data -r:System.Configuration $^
+
+src/bin/SqlServerStandIn.dll: stubs/*.cs
+	mcs -t:library -out:$@ -r:System.Data -r:Mono.Data.Sqlite $^
 
 src/App_Data/AjaxFinder.db: src/App_Data/AjaxPolling.sql
 	rm -f $@
