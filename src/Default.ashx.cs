@@ -29,7 +29,7 @@ namespace AjaxFinder
             ds = SQLHelper.Query(sql, null);
             if (ds != null && ds.Tables[0].Rows.Count >= 1)
             {
-                sRes = "有了新用户哦！用户名：" + ds.Tables[0].Rows[0][0].ToString();
+                sRes = "有了新用户哦！用户名：" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[0][0]);
             }
             return sRes;
         }

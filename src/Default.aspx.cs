@@ -45,14 +45,14 @@ namespace AjaxFinder
                 request.ContentType = "application/x-www-form-urlencoded";
 
                 //获取响应
-                WebResponse response = request.GetResponse();
-
+                using (WebResponse response = request.GetResponse())
                 //获取响应HTML流
-                StreamReader myreader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("gb2312"));
+                using (StreamReader myreader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("gb2312")))
+                {
+                    string sTemp = myreader.ReadToEnd();
 
-                string sTemp = myreader.ReadToEnd();
-
-                sRes = sTemp;
+                    sRes = sTemp;
+                }
 
             }
             return sRes;
