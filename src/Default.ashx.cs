@@ -25,8 +25,7 @@ namespace AjaxFinder
         {
             string sRes = string.Empty;
             string sql = "select top 1 UserName from AjaxPolling   Order by ID desc";
-            DataSet ds = new DataSet();
-            ds = SQLHelper.Query(sql, null);
+            DataSet ds = SQLHelper.Query(sql, null);
             if (ds != null && ds.Tables[0].Rows.Count >= 1)
             {
                 sRes = "有了新用户哦！用户名：" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[0][0]);

@@ -49,9 +49,7 @@ namespace AjaxFinder
                 //获取响应HTML流
                 using (StreamReader myreader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("gb2312")))
                 {
-                    string sTemp = myreader.ReadToEnd();
-
-                    sRes = sTemp;
+                    sRes = myreader.ReadToEnd();
                 }
 
             }
