@@ -29,14 +29,14 @@ namespace AjaxFinder
             if (!string.IsNullOrEmpty(Request.Form["telNumber"]))
             {
                 //取得请求传过来的 手机号码
-                sTelNumber = Request.Form["telNumber"].ToString();
+                sTelNumber = Request.Form["telNumber"];
 
                 //构造get请求的url
                 string sUrl = "http://www.ip138.com:8080/search.asp?action=mobile&mobile=" + Uri.EscapeDataString(sTelNumber);
 
                 //##构造http连接请求
                 //创建请求
-                HttpWebRequest request = WebRequest.Create(sUrl) as HttpWebRequest;
+                WebRequest request = WebRequest.Create(sUrl);
 
                 //设置请求方式,GET
                 request.Method = "GET";
